@@ -11,7 +11,7 @@ namespace Microsoft.DirectX.DirectInput{
  [Flags]
  public enum CooperativeLevelFlags{Foreground=1,NonExclusive=2};
  public class SystemGuid{
-  public static readonly Guid Keyboard=new Guid("6F1D2B61-D5A0-11CF-BFC7-444553540000");
+  public static readonly Guid Keyboard=Guid.NewGuid();
  }
  public class Device{
   private List<Key> pressed=new List<Key>();
