@@ -18,7 +18,7 @@ namespace Microsoft.DirectX.DirectInput{
   public Device(Guid _guid){}
   public void SetCooperativeLevel(Control _control,CooperativeLevelFlags _flags){
    _control.KeyDown+=(_s,_e)=>{if(!pressed.Contains((Key)_e.KeyCode)) pressed.Add((Key)_e.KeyCode);};
-  _control.KeyUp+=(_s,_e)=>pressed.Remove((Key)_e.KeyCode);
+   _control.KeyUp+=(_s,_e)=>pressed.Remove((Key)_e.KeyCode);
   }
   public void Acquire(){}
   public Key[] GetPressedKeys(){
