@@ -68,11 +68,12 @@ namespace Microsoft.DirectX.Direct3D{
    cm.Matrix11=_color.G/255f;
    cm.Matrix22=_color.B/255f;
    cm.Matrix33=_color.A/255f;
-   ImageAttributes ia=new ImageAttributes();
-   ia.SetColorMatrix(cm);
-   device.graphics.DrawImage(_texture.bitmap,
-    Rectangle.Round(new RectangleF(_position,_size)),
-    _rectangle.X,_rectangle.Y,_rectangle.Width,_rectangle.Height,GraphicsUnit.Pixel,ia);
+   using(ImageAttributes ia=new ImageAttributes()){
+    ia.SetColorMatrix(cm);
+    device.graphics.DrawImage(_texture.bitmap,
+     Rectangle.Round(new RectangleF(_position,_size)),
+     _rectangle.X,_rectangle.Y,_rectangle.Width,_rectangle.Height,GraphicsUnit.Pixel,ia);
+   }
   }
  }
 }
