@@ -71,7 +71,7 @@ public class Win:Form{
   //ハイスコア表示
   x=240;
   y=scroll+8;
-  drawFont(240,scroll+8,"HI-SCORE",Color.Red);
+  drawFont(x,y,"HI-SCORE",Color.Red);
   x+=16;
   y+=16;
   drawFont(x     ,y,((App.hiScore/100000)%10).ToString(),Color.White);
@@ -83,7 +83,7 @@ public class Win:Form{
   //レベル表示
   x=528;
   y=scroll+8;
-  drawFont(x,scroll+8,"LEVEL",Color.Red);
+  drawFont(x,y,"LEVEL",Color.Red);
   x+=32;
   y+=16;
   drawFont(x     ,y,((App.level/100)%10).ToString(),Color.White);
